@@ -1371,8 +1371,8 @@ namespace Board_with_Encoder
                             string FileText = File.ReadAllText(FileName);
 
                             int start = -1;
-                            // The file is split into chunks that each end at ')', so the newline
-                            // before each command stays at the start of the chunk. Reading stops
+                            // The file is split into chunks that each end at ')', and each chunk
+                            // is trimmed of the newline before its command. Reading stops
                             // when fewer than three characters are left after the last ')', or
                             // after 300 chunks.
                             int end = FileText.IndexOf(')', start + 1);
@@ -1389,7 +1389,7 @@ namespace Board_with_Encoder
 
                                     // Loaded lines are appended to the existing program rather
                                     // than replacing it.
-                                    listBox_ProgramText.Items.Add(SubString);
+                                    listBox_ProgramText.Items.Add(SubString.Trim());
                                 }
                                 else { break; }
                             }
