@@ -96,7 +96,8 @@ namespace Board_with_Encoder.Tests
         {
             for (var t = o.GetType(); t != null; t = t.BaseType)
                 foreach (var m in t.GetMethods(Any | BindingFlags.DeclaredOnly))
-                    if (m.Name == method && m.GetParameters().Length == args.Length)
+                    if (m.Name == method && m.GetParameters().Length == args.Length
+                        && (args.Length == 0 || m.GetParameters()[0].ParameterType.IsInstanceOfType(args[0])))
                         return m.Invoke(o, args);
             throw new MissingMethodException(o.GetType().Name, method);
         }
@@ -168,14 +169,16 @@ namespace Board_with_Encoder.Tests
             });
         }
 
-        public void Pump(int milliseconds)
+        // Runs the form's messages until done() or the time is up, and tells which.
+        public bool PumpUntil(Func<bool> done, int milliseconds = 5000)
         {
             var until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
+            while (!done() && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            return done();
         }
     }
 }
