@@ -42,13 +42,32 @@ namespace Board_with_Encoder
 
         private void InitializeTimer()
         {
-          
+            timer1.Interval = 1000;
+            timer1.Tick += new EventHandler(timer1_Tick);
+            timer1.Start();
         }
 
         private void timer1_Tick(Object Sender, EventArgs e)
         {
+            ports = SerialPort.GetPortNames();
+            Count_PORTS = ports.Length;
 
-           
+            // A port that was not there at the last look is named over the port box.
+            if (Count_PORTS > Last_Count_PORTS)
+            {
+                int n = 0;
+                foreach (string port in ports)
+                {
+                    if (Array.IndexOf(last_ports, port) == -1 && n < diff_ports.Length)
+                    {
+                        diff_ports[n++] = port;
+                    }
+                }
+                toolTip1.Show(String.Join(" ", diff_ports, 0, n), comboBox_COM);
+            }
+
+            last_ports = ports;
+            Last_Count_PORTS = Count_PORTS;
         }
 
         private void Main_Form_Load(object sender, EventArgs e)
@@ -476,7 +495,7 @@ namespace Board_with_Encoder
 
         private void listBox_Operators_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-
+            button_Select_Click(sender, e);
         }
 
         private void listBox_Operators_Click(object sender, EventArgs e)

@@ -190,5 +190,18 @@ namespace Board_with_Encoder.Tests
             }
             finally { File.Delete(path); }
         }
+
+        [Fact]
+        public void DoubleClickOnAnOperator_AddsItAsSelectDoes()
+        {
+            FormDriver.Run(d =>
+            {
+                d.Then("textBox_Time=250");
+                d.Pick("Pause(#Time)");
+                FormDriver.Call(d.Get<System.Windows.Forms.ListBox>("listBox_Operators"), "OnMouseDoubleClick",
+                    new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 20, 40, 0));
+                Assert.Equal(new[] { "Pause(250)" }, d.Lines());
+            });
+        }
     }
 }

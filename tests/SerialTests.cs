@@ -16,12 +16,13 @@ namespace Board_with_Encoder.Tests
     sealed class BoardStandIn : IDisposable
     {
         static int next = 40 + Process.GetCurrentProcess().Id % 50;
-        public readonly string Link = "/dev/ttyUSB" + next++;
+        public readonly string Link;
         readonly Process process;
         readonly List<string> lines = new List<string>();
 
-        public BoardStandIn()
+        public BoardStandIn(string link = null)
         {
+            Link = link ?? "/dev/ttyUSB" + next++;
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs", "board.py"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
             process = Process.Start(new ProcessStartInfo("python3", "-u stubs/board.py " + Link)
@@ -212,6 +213,49 @@ namespace Board_with_Encoder.Tests
                     });
             }
             finally { File.Delete(path); }
+        }
+    }
+
+    // The port watch: a port that turns up is named over the port box.
+    public class PortWatchTests
+    {
+        static Control Tip(FormDriver d) => (Control)FormDriver.Field(d.Get<ToolTip>("toolTip1"), "tooltip_window");
+
+        [Fact]
+        public void NewPort_IsNamedOverThePortBox()
+        {
+            FormDriver.Run(d =>
+            {
+                d.PumpUntil(() => false, 1500);
+                Assert.False(Tip(d).Visible);
+                using (var board = new BoardStandIn())
+                {
+                    Assert.True(d.PumpUntil(() => Tip(d).Visible, 3000));
+                    Assert.Equal(board.Link, Tip(d).Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void PortThatWentAway_IsNamedAgainWhenItReturns()
+        {
+            FormDriver.Run(d =>
+            {
+                string link;
+                using (var board = new BoardStandIn())
+                {
+                    link = board.Link;
+                    Assert.True(d.PumpUntil(() => Tip(d).Visible, 3000));
+                    d.Get<ToolTip>("toolTip1").Hide(d.Get<ComboBox>("comboBox_COM"));
+                }
+                d.PumpUntil(() => false, 1500);
+                Assert.False(Tip(d).Visible);
+                using (new BoardStandIn(link))
+                {
+                    Assert.True(d.PumpUntil(() => Tip(d).Visible, 3000));
+                    Assert.Equal(link, Tip(d).Text);
+                }
+            });
         }
     }
 }
