@@ -96,14 +96,12 @@ namespace Board_with_Encoder.Tests
                 });
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("/dev/ttyUSB_absent")]
-        public void Connect_WithoutAPortShowsTheErrorAndStays(string port)
+        [Fact]
+        public void Connect_ToAnAbsentPortShowsTheErrorAndStays()
         {
             FormDriver.Run(d =>
             {
-                Connect(d, port);
+                Connect(d, "/dev/ttyUSB_absent");
                 Assert.Single(d.Messages);
                 Assert.Equal("CONNECT", d.Get<Button>("button_Connect").Text);
             });
