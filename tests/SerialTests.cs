@@ -32,7 +32,7 @@ namespace Board_with_Encoder.Tests
             for (int i = 0; i < 100 && Received().Length == 0; i++) Thread.Sleep(50);
         }
 
-        // The lines it printed after its first, one per message.
+        // The lines it printed: the first names its link, then one a message.
         public string[] Received()
         {
             lock (lines) return lines.ToArray();
