@@ -839,12 +839,12 @@ namespace Board_with_Encoder
                 index1 = INIT_DATA.IndexOf('(');
                 index2 = INIT_DATA.IndexOf(',');
                 // The text between '(' and the first ',' holds the direction sign. The text after
-                // the comma up to ')' keeps its leading space.
+                // the comma up to ')' is passed without its leading space.
                 STRING_FORM_NAME = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
                 index1 = INIT_DATA.IndexOf(',');
                 index2 = INIT_DATA.IndexOf(')');
-                EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
 
                 MoveTimeForm = new Form_MoveTime(STRING_FORM_NAME, EL);
                 MoveTimeForm.ShowDialog();
@@ -937,7 +937,7 @@ namespace Board_with_Encoder
 
                             index1 = INIT_DATA.IndexOf(',');
                             index2 = INIT_DATA.IndexOf(')');
-                            EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                            EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
 
                             Form_Destination Destination = new Form_Destination(STRING_FORM_NAME, EL);
                             Destination.ShowDialog();
@@ -1309,10 +1309,9 @@ namespace Board_with_Encoder
                                     if (listBox_ProgramText.Items[j].ToString().Contains("Home"))
                                 {
 
-                                    // The 0 after 11 is sent whatever direction an edited
-                                    // Home(+/-) line holds.
+                                    // The byte after 11 is 1 for Home(+), else 0.
                                     SEND_DATA[++k] = 11;
-                                    SEND_DATA[++k] = (byte)0;
+                                    SEND_DATA[++k] = (byte)(listBox_ProgramText.Items[j].ToString().Contains("+") ? 1 : 0);
 
                                 }
 

@@ -103,6 +103,8 @@ namespace Board_with_Encoder.Tests
                 d.Pick("Home()"); d.Click("button_Select");
                 d.Then("textBox_Velocity=2,5");
                 d.Pick("Set Velocity (#Velocity)"); d.Click("button_Select");
+                d.Then("+", "textBox_Destination=5200");
+                d.Pick("Destination(#Direction,#Position)"); d.Click("button_Select");
 
                 d.Program.SelectedIndex = 0;
                 d.Then("+", "textBox_Time=400");
@@ -113,10 +115,14 @@ namespace Board_with_Encoder.Tests
                 d.Program.SelectedIndex = 2;
                 d.Then("textBox_Velocity=3");
                 d.Click("button_Edit");
+                d.Program.SelectedIndex = 3;
+                d.Then();
+                d.Click("button_Edit");
 
-                Assert.Equal(new[] { "Move Time(+, 400)", "Home(+)", "Set Velocity(3)" }, d.Lines());
-                Assert.Equal(new[] { "Move Time + 100", "Set Velocity 10", "Move Time -  300", "Home -", "Set Velocity 2,5" }, d.Shown);
-                Assert.Equal(2, d.Program.SelectedIndex);
+                Assert.Equal(new[] { "Move Time(+, 400)", "Home(+)", "Set Velocity(3)", "Destination(+, 5200)" }, d.Lines());
+                Assert.Equal(new[] { "Move Time + 100", "Set Velocity 10", "Destination + 100", "Move Time - 300", "Home -", "Set Velocity 2,5",
+                    "Destination + 5200" }, d.Shown);
+                Assert.Equal(3, d.Program.SelectedIndex);
             });
         }
 

@@ -203,7 +203,7 @@ namespace Board_with_Encoder.Tests
                         d.Click("button_Load");
                         d.Click("button_RUN");
                         Assert.True(d.PumpUntil(() => Got(board, 1)));
-                        Assert.StartsWith("05 1b 03 7c 03 01 00 2c 01 00 00 02 70 11 01 00 06 01 89 16 00 09 c0 00 07 03 08 0b 00 ",
+                        Assert.StartsWith("05 1b 03 7c 03 01 00 2c 01 00 00 02 70 11 01 00 06 01 89 16 00 09 c0 00 07 03 08 0b 01 ",
                             board.Received()[1]);
 
                         Reply(d, 1);
