@@ -100,9 +100,9 @@ namespace Board_with_Encoder
 
                     count = serialPort1.BytesToRead;
 
-                    // When more than four bytes are already queued, the position payload is not
-                    // read at all, so those bytes are read later as new reply codes.
-                    if (count == 4)
+                    // The four payload bytes are read even when more are already queued; the rest
+                    // stay for the next read.
+                    if (count >= 4)
                     {
 
                         Byte[] X = new byte[4];
@@ -495,11 +495,13 @@ namespace Board_with_Encoder
 
         private void listBox_Operators_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            button_Select_Click(sender, e);
+            if (listBox_Operators.SelectedIndex != -1) button_Select_Click(sender, e);
         }
 
         private void listBox_Operators_Click(object sender, EventArgs e)
         {
+            // A click below the operators, with none chosen, must not enable Select or Insert.
+            if (listBox_Operators.SelectedIndex == -1) return;
             button_Select.Enabled = true;
             button_Insert.Enabled = true;
         }
@@ -1045,7 +1047,7 @@ namespace Board_with_Encoder
 
         private void listBox_Operators_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (listBox_ProgramText.SelectedIndex != -1 && listBox_ProgramText.SelectedIndex != -1)
+            if (listBox_Operators.SelectedIndex != -1 && listBox_ProgramText.SelectedIndex != -1)
             {
                 button_Insert.Enabled = true;
             }
@@ -1104,7 +1106,7 @@ namespace Board_with_Encoder
                 button_UP.Enabled = true;
             }
 
-            if (listBox_ProgramText.SelectedIndex != -1 && listBox_ProgramText.SelectedIndex != -1 )
+            if (listBox_Operators.SelectedIndex != -1 && listBox_ProgramText.SelectedIndex != -1 )
             {
                 button_Insert.Enabled = true;
             }
@@ -1146,7 +1148,7 @@ namespace Board_with_Encoder
                 // they fall past the new length and are never sent.
                 k = 0;
                     j = 0;
-                    while (j < listBox_ProgramText.Items.Count)
+                    while (j < listBox_ProgramText.Items.Count && k <= 255)
                     {
 
                         // move time
@@ -1269,7 +1271,7 @@ namespace Board_with_Encoder
                                         SEND_DATA[++k] = 0;
                                     }
 
-                                    Arr_UInt = (uint)(Convert.ToSingle(POS) / 2.6);
+                                    Arr_UInt = (uint)(Convert.ToDouble(POS) / 2.6);
                                     myBytes = BitConverter.GetBytes(Arr_UInt);
                                     // Only three little-endian bytes of the position count are
                                     // sent. For example, 100 / 2.6 gives 38. Counts of 2^24 or
@@ -1295,10 +1297,10 @@ namespace Board_with_Encoder
 
                                     SEND_DATA[++k] = 7;
 
-                                    // Only the low byte of the repeat count is sent, so N above
-                                    // 255 wraps. Convert.ToUInt16 throws above 65535, which the
-                                    // catch reports as a closed port.
-                                    Arr_UInt = Convert.ToUInt16(Repeat);
+                                    // The repeat count is sent as one byte. Convert.ToByte throws
+                                    // above 255, which the catch reports as a closed port, and
+                                    // nothing is sent.
+                                    Arr_UInt = Convert.ToByte(Repeat);
                                     myBytes = BitConverter.GetBytes(Arr_UInt);
                                     Array.Copy(myBytes, 0, SEND_DATA, ++k, 1);
 
@@ -1320,10 +1322,15 @@ namespace Board_with_Encoder
                     }
 
                     // The first byte holds the payload length k, and the write sends k+1 bytes so
-                    // the header goes with the payload. Because it is one byte, k must stay at 255
-                    // or below, or the length wraps while the data still sits in the 370-byte
+                    // the header goes with the payload. Because it is one byte, a program longer
+                    // than 255 bytes is not sent; the loop stops there, inside the 370-byte
                     // buffer. Payload bytes begin at index 1, since every write uses ++k starting
                     // from k = 0.
+                    if (k > 255)
+                    {
+                        System.Windows.Forms.MessageBox.Show("The program is too long to send.");
+                        return;
+                    }
                     SEND_DATA[0] = (byte)k;
 
                     byte[] Command = BitConverter.GetBytes((short)5);

@@ -93,6 +93,35 @@ namespace Board_with_Encoder.Tests
             });
         }
 
+        // Select and Insert need an operator: neither a program line nor a click or double-click
+        // below the operators enables or runs them while none is chosen.
+        [Fact]
+        public void Insert_StaysOffUntilAnOperatorIsChosen()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pt");
+            File.WriteAllText(path, "Pause(250)\r\n");
+            try
+            {
+                FormDriver.Run(d =>
+                {
+                    d.ThenFile(path);
+                    d.Click("button_Load");
+                    d.Program.SelectedIndex = 0;
+                    var operators = d.Get<System.Windows.Forms.ListBox>("listBox_Operators");
+                    FormDriver.Call(operators, "OnClick", System.EventArgs.Empty);
+                    Assert.False(d.Enabled("button_Insert"));
+                    Assert.False(d.Enabled("button_Select"));
+                    FormDriver.Call(operators, "OnMouseDoubleClick",
+                        new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 20, 200, 0));
+                    Assert.Equal(new[] { "Pause(250)" }, d.Lines());
+
+                    d.Pick("Home()");
+                    Assert.True(d.Enabled("button_Insert"));
+                });
+            }
+            finally { File.Delete(path); }
+        }
+
         [Fact]
         public void Edit_ReopensTheLineWithItsValuesAndReplacesIt()
         {

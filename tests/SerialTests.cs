@@ -107,7 +107,8 @@ namespace Board_with_Encoder.Tests
             });
         }
 
-        // The reply handler adds the counts for + and takes them away for -.
+        // The reply handler adds the counts for + and takes them away for -, also when the next
+        // jog's reply is already queued behind them.
         [Theory]
         [InlineData("button_Plus", "01", 1)]
         [InlineData("button_Minus", "00", -1)]
@@ -122,8 +123,10 @@ namespace Board_with_Encoder.Tests
                     var lines = board.Received();
                     Assert.StartsWith("05 05 03 d0 07 04 " + direction + " ", lines[1]);
                     Assert.StartsWith("05 01 05 ", lines[2]);
+                    Press(d, button, () => Got(board, 3));
+                    Assert.True(d.PumpUntil(() => Got(board, 4)));
 
-                    Reply(d, 5);
+                    Reply(d, 10);
                     var counts = int.Parse(System.Text.RegularExpressions.Regex.Match(lines[2], @"\((\d+) counts").Groups[1].Value);
                     Assert.True(counts > 0, lines[2]);
                     Assert.Equal(Math.Round(sign * counts * 2.6, 1).ToString(), d.Get<Label>("label_Coordinate").Text);
@@ -208,6 +211,32 @@ namespace Board_with_Encoder.Tests
 
                         Reply(d, 1);
                         Assert.Equal(new[] { "The program is executed." }, d.Messages);
+                    });
+            }
+            finally { File.Delete(path); }
+        }
+
+        // A program too long for the frame's length byte, or a repeat count too big for its
+        // byte, is refused and nothing is sent.
+        [Theory]
+        [InlineData(70, "Move Time(+, 300)", "The program is too long to send.")]
+        [InlineData(1, "Repeat(300)", "Serial port is CLOSED. Value was either too large or too small for an unsigned byte.")]
+        public void Run_RefusesWhatTheFrameCannotHold(int count, string line, string message)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pt");
+            File.WriteAllText(path, string.Concat(Enumerable.Repeat(line + "\r\n", count)));
+            try
+            {
+                using (var board = new BoardStandIn())
+                    FormDriver.Run(d =>
+                    {
+                        Connect(d, board.Link);
+                        d.ThenFile(path);
+                        d.Click("button_Load");
+                        d.Click("button_RUN");
+                        d.PumpUntil(() => false, 500);
+                        Assert.Equal(new[] { message }, d.Messages);
+                        Assert.Single(board.Received());
                     });
             }
             finally { File.Delete(path); }
