@@ -30,8 +30,8 @@ namespace Board_with_Encoder
                 {
                     // Inclusive range 2.6 to 15000; an unparsable entry lands in the catch and the
                     // dialog stays open.
-                    double temptemp = Convert.ToDouble(textBox_Destination.Text);
-                    if ((temptemp >= 2.6) && (temptemp <= 15000))
+                    double Destination = Convert.ToDouble(textBox_Destination.Text);
+                    if ((Destination >= 2.6) && (Destination <= 15000))
                     {
                         // Setting DialogResult closes the modal dialog; every other path leaves it
                         // open.

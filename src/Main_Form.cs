@@ -14,7 +14,7 @@ namespace Board_with_Encoder
         double SPEED_Double = 10;
         uint SPEED = 0;
         uint k = 0;
-        bool ClicklPlus = false;
+        bool ClickPlus = false;
         bool ClickMinus = false;
         bool DIRECTION = false;
         string DIRECTION_;
@@ -109,7 +109,7 @@ namespace Board_with_Encoder
 
                         serialPort1.Read(X, 0, 4);
 
-                        if (ClicklPlus == true)
+                        if (ClickPlus == true)
                         {
                             // The payload is a signed 32-bit little-endian step count. It is added
                             // or subtracted depending on which jog flag was last set, and it is
@@ -125,7 +125,7 @@ namespace Board_with_Encoder
 
 
                         ClickMinus = false;
-                        ClicklPlus = false;
+                        ClickPlus = false;
 
                         // The handler runs on a thread-pool thread, so the label is updated
                         // through BeginInvoke on the UI thread.
@@ -187,7 +187,7 @@ namespace Board_with_Encoder
                     byte[] Command_ = BitConverter.GetBytes((short)5);
                     serialPort1.Write(Command_, 0, 1);
 
-                    ClicklPlus = true;
+                    ClickPlus = true;
                     ClickMinus = false;
 
 
@@ -271,7 +271,7 @@ namespace Board_with_Encoder
                                 byte[] ON = BitConverter.GetBytes((short)1);
                                 serialPort1.Write(ON, 0, 1);
 
-                                ClicklPlus = false;
+                                ClickPlus = false;
                                 ClickMinus = false;
                             }
                             else
@@ -364,7 +364,7 @@ namespace Board_with_Encoder
                                 byte[] ON = BitConverter.GetBytes((short)0);
                                 serialPort1.Write(ON, 0, 1);
 
-                                ClicklPlus = false;
+                                ClickPlus = false;
                                 ClickMinus = false;
                             }
                             else
@@ -411,7 +411,7 @@ namespace Board_with_Encoder
                     byte[] Command_ = BitConverter.GetBytes((short)5);
                     serialPort1.Write(Command_, 0, 1);
 
-                    ClicklPlus = false;
+                    ClickPlus = false;
                     ClickMinus = true;
 
                 }
@@ -470,7 +470,7 @@ namespace Board_with_Encoder
                     serialPort1.Write(DIR_, 0, 1);
 
 
-                    ClicklPlus = true;
+                    ClickPlus = true;
                     ClickMinus = false;
 
                 }
