@@ -829,9 +829,9 @@ namespace Board_with_Encoder
         {
             string INIT_DATA;
             int index1, index2;
-            string STRING_FORM_NAME;
+            string DIRECTION_SIGN;
             int count;
-            string EL;
+            string VALUE;
 
             // The branches test substrings in this order, so the keyword order matters. "Repeat("
             // does not match "End Repeat()".
@@ -842,13 +842,13 @@ namespace Board_with_Encoder
                 index2 = INIT_DATA.IndexOf(',');
                 // The text between '(' and the first ',' holds the direction sign. The text after
                 // the comma up to ')' is passed without its leading space.
-                STRING_FORM_NAME = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                DIRECTION_SIGN = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
                 index1 = INIT_DATA.IndexOf(',');
                 index2 = INIT_DATA.IndexOf(')');
-                EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
+                VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
 
-                MoveTimeForm = new Form_MoveTime(STRING_FORM_NAME, EL);
+                MoveTimeForm = new Form_MoveTime(DIRECTION_SIGN, VALUE);
                 MoveTimeForm.ShowDialog();
 
 
@@ -871,9 +871,9 @@ namespace Board_with_Encoder
                     INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                     index1 = INIT_DATA.IndexOf('(');
                     index2 = INIT_DATA.IndexOf(')');
-                    EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                    VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
-                    Form_Pause Pause = new Form_Pause(EL);
+                    Form_Pause Pause = new Form_Pause(VALUE);
                     Pause.ShowDialog();
 
                     if (Pause.DialogResult == DialogResult.OK)
@@ -893,9 +893,9 @@ namespace Board_with_Encoder
                         INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                         index1 = INIT_DATA.IndexOf('(');
                         index2 = INIT_DATA.IndexOf(')');
-                        EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                        VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
-                        Form_SetVelocity SetVelocityForm= new Form_SetVelocity(EL);
+                        Form_SetVelocity SetVelocityForm= new Form_SetVelocity(VALUE);
                         SetVelocityForm.ShowDialog();
 
                         if (SetVelocityForm.DialogResult == DialogResult.OK)
@@ -914,9 +914,9 @@ namespace Board_with_Encoder
                             INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                             index1 = INIT_DATA.IndexOf('(');
                             index2 = INIT_DATA.IndexOf(')');
-                            EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                            VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
-                            Form_BrakeDistance BrakeDistance = new Form_BrakeDistance(EL);
+                            Form_BrakeDistance BrakeDistance = new Form_BrakeDistance(VALUE);
                             BrakeDistance.ShowDialog();
 
                             if (BrakeDistance.DialogResult == DialogResult.OK)
@@ -935,13 +935,13 @@ namespace Board_with_Encoder
                             INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                             index1 = INIT_DATA.IndexOf('(');
                             index2 = INIT_DATA.IndexOf(',');
-                            STRING_FORM_NAME = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                            DIRECTION_SIGN = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
                             index1 = INIT_DATA.IndexOf(',');
                             index2 = INIT_DATA.IndexOf(')');
-                            EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
+                            VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1).Trim();
 
-                            Form_Destination Destination = new Form_Destination(STRING_FORM_NAME, EL);
+                            Form_Destination Destination = new Form_Destination(DIRECTION_SIGN, VALUE);
                             Destination.ShowDialog();
 
 
@@ -964,9 +964,9 @@ namespace Board_with_Encoder
                                 INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                                 index1 = INIT_DATA.IndexOf('(');
                                 index2 = INIT_DATA.IndexOf(')');
-                                EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                                VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
-                                Form_Repeat REPEAT= new Form_Repeat(EL);
+                                Form_Repeat REPEAT= new Form_Repeat(VALUE);
                                 REPEAT.ShowDialog();
 
 
@@ -986,9 +986,9 @@ namespace Board_with_Encoder
                                     INIT_DATA = listBox_ProgramText.SelectedItem.ToString();
                                     index1 = INIT_DATA.IndexOf('(');
                                     index2 = INIT_DATA.IndexOf(')');
-                                    EL = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                                    VALUE = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
-                                    Form_Home HomeForm = new Form_Home(EL);
+                                    Form_Home HomeForm = new Form_Home(VALUE);
                                     HomeForm.ShowDialog();
 
 
@@ -1158,7 +1158,7 @@ namespace Board_with_Encoder
                             INIT_DATA = listBox_ProgramText.Items[j].ToString();
                             index1 = INIT_DATA.IndexOf('(');
                             index2 = INIT_DATA.IndexOf(',');
-                            string FORM_NAME = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                            string DIRECTION_SIGN = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
                             index1 = INIT_DATA.IndexOf(',');
                             index2 = INIT_DATA.IndexOf(')');
@@ -1168,7 +1168,7 @@ namespace Board_with_Encoder
                             SEND_DATA[++k] = 1;
 
                             // DIRECTION +
-                            if (FORM_NAME == "+")
+                            if (DIRECTION_SIGN == "+")
                             {
                                 SEND_DATA[++k] = 1;
                             }
@@ -1253,7 +1253,7 @@ namespace Board_with_Encoder
                                     INIT_DATA = listBox_ProgramText.Items[j].ToString();
                                     index1 = INIT_DATA.IndexOf('(');
                                     index2 = INIT_DATA.IndexOf(',');
-                                    string ACT = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
+                                    string DIRECTION_SIGN = INIT_DATA.Substring(index1 + 1, index2 - index1 - 1);
 
                                     index1 = INIT_DATA.IndexOf(',');
                                     index2 = INIT_DATA.IndexOf(')');
@@ -1262,7 +1262,7 @@ namespace Board_with_Encoder
                                     SEND_DATA[++k] = 6;
 
                                     // DIRECTION +
-                                    if (ACT == "+")
+                                    if (DIRECTION_SIGN == "+")
                                     {
                                         SEND_DATA[++k] = 1;
                                     }
