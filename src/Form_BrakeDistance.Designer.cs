@@ -46,7 +46,7 @@ namespace Board_with_Encoder
             this.textBox_InputBrakeDistance.Size = new System.Drawing.Size(52, 20);
             this.textBox_InputBrakeDistance.TabIndex = 7;
             this.textBox_InputBrakeDistance.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.textBox_InputBrakeDistance.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_InputBrakeDistance_KeyPress_1);
+            this.textBox_InputBrakeDistance.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_InputBrakeDistance_KeyPress);
             // 
             // label_Input_brake_distance
             // 

@@ -51,7 +51,7 @@ namespace Board_with_Encoder
         {
             return textBox_InputBrakeDistance.Text;
         }
-        private void textBox_InputBrakeDistance_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void textBox_InputBrakeDistance_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and backspace (8) pass, so negative or fractional values cannot be
             // typed.

@@ -129,7 +129,7 @@ namespace Board_with_Encoder
 
                         // The handler runs on a thread-pool thread, so the label is updated
                         // through BeginInvoke on the UI thread.
-                        SetTextDeleg si = (si_DataReceived_1);
+                        SetTextDeleg si = SetCoordinateText;
                         this.BeginInvoke(si, new Object[] { X });
                     }
 
@@ -154,7 +154,7 @@ namespace Board_with_Encoder
         }
 
 
-        private void si_DataReceived_1(Byte[] Array)
+        private void SetCoordinateText(Byte[] Array)
         {
 
             // Encoder counts are shown scaled by 2.6 and rounded to one decimal. For example, 100
