@@ -260,7 +260,7 @@ namespace Board_with_Encoder
                                 byte[] VEL = BitConverter.GetBytes((short)3);
                                 serialPort1.Write(VEL, 0, 1);
 
-                                byte[] SPEED_ = BitConverter.GetBytes((int)SPEED);
+                                byte[] SPEED_ = BitConverter.GetBytes(SPEED);
                                 // Only two bytes of the speed are written, which is enough because
                                 // the top speed 140 gives 10000.
                                 serialPort1.Write(SPEED_, 0, 2);
@@ -355,7 +355,7 @@ namespace Board_with_Encoder
                                 byte[] VEL = BitConverter.GetBytes((short)3);
                                 serialPort1.Write(VEL, 0, 1);
 
-                                byte[] SPEED_ = BitConverter.GetBytes((int)SPEED);
+                                byte[] SPEED_ = BitConverter.GetBytes(SPEED);
                                 serialPort1.Write(SPEED_, 0, 2);
 
                                 byte[] RUN = BitConverter.GetBytes((short)4);
@@ -462,12 +462,12 @@ namespace Board_with_Encoder
                     serialPort1.Write(HOME, 0, 1);
 
                     // Начало отсчета = 11
-                    byte[] DIR = BitConverter.GetBytes((short)11);
-                    serialPort1.Write(DIR, 0, 1);
+                    byte[] ORIGIN = BitConverter.GetBytes((short)11);
+                    serialPort1.Write(ORIGIN, 0, 1);
 
                     // Send "Direction" = 0
-                    byte[] DIR_ = BitConverter.GetBytes((short)0);
-                    serialPort1.Write(DIR_, 0, 1);
+                    byte[] DIR = BitConverter.GetBytes((short)0);
+                    serialPort1.Write(DIR, 0, 1);
 
 
                     ClickPlus = true;
@@ -1148,7 +1148,7 @@ namespace Board_with_Encoder
                 // they fall past the new length and are never sent.
                 k = 0;
                     j = 0;
-                    while (j < listBox_ProgramText.Items.Count && k <= 255)
+                    while (j < listBox_ProgramText.Items.Count && k <= byte.MaxValue)
                     {
 
                         // move time
@@ -1326,7 +1326,7 @@ namespace Board_with_Encoder
                     // than 255 bytes is not sent; the loop stops there, inside the 370-byte
                     // buffer. Payload bytes begin at index 1, since every write uses ++k starting
                     // from k = 0.
-                    if (k > 255)
+                    if (k > byte.MaxValue)
                     {
                         System.Windows.Forms.MessageBox.Show("The program is too long to send.");
                         return;
